@@ -3,6 +3,6 @@ using UnityEngine;
 /// <summary>
 /// Holds which game mode this leaderboard button stands for; the value is set in the editor.
 /// </summary>
-public class LeaderBoardModeButton : MonoBehaviour {
+public class ChooseMode : MonoBehaviour {
 	public Mode mode;
 }
