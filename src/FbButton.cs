@@ -34,8 +34,8 @@ public class FbButton : MonoBehaviour, IMunerisCallback, IFacebookSessionCallbac
 		int score = GameController.instance.score;
 		string message = string.Empty;
 		
-		// Normal mode fills XX in its text; every other mode fills YY.
-		if(GameController.instance.currentMode == GameController.GameMode.Normal){
+		// Rush fills XX in its text; every other mode fills YY.
+		if(GameController.instance.currentMode == Mode.Rush){
 			message = LocalizationController.Translate("facebook message 2");
 			message = message.Replace("XX", score.ToString());
 		}

@@ -2,7 +2,9 @@ using UnityEngine;
 
 public class GameCircleController : MonoBehaviour {
 	
-	void Awakw () {
+	void Awake () {
+		AGSClient.ServiceReadyEvent += OnGameCircleServiceReady;
+		AGSClient.ServiceNotReadyEvent += OnGameCircleServiceNotReady;
 	}
 	
 	void OnGameCircleServiceReady() {
