@@ -7,9 +7,9 @@ using UnityEngine;
 
 public class iTween : MonoBehaviour
 {
+	/// <summary>Without an ease type a tween is linear.</summary>
 	public enum EaseType
 	{
-		linear,
 		easeOutBounce,
 	}
 
