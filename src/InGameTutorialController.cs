@@ -166,6 +166,7 @@ public class InGameTutorialController : MonoBehaviour {
 			} else {
 				GameData.isSettingPage = true;
 				Application.LoadLevel ("HomePage");
+				yield break;
 			}
 		}
 

@@ -59,6 +59,7 @@ public class InteractiveTutorialTests : SceneTest
 		Assert.Equal("12", tutorial.attemptNo.text);
 		Assert.Equal("HomePage", Application.loadedLevelName);
 		Assert.True(GameData.isSettingPage);
+		Assert.False(tutorial.wellTutorialBar.gameObject.activeSelf);
 	}
 
 	[Fact]
