@@ -12,7 +12,7 @@ public class CustomeAntiParentScale : MonoBehaviour {
 		if(GetComponent<UILabel>() != null){
 			UILabel label = GetComponent<UILabel>();
 			// Example: labelWidth 200 at stretch 1.5 gives 300.
-			label.SetDimensions((int)((float)labelWidth*Helper.stretchWidth), labelHeight);
+			label.SetDimensions((int)(labelWidth*Helper.stretchWidth), labelHeight);
 		}
 	}
 }

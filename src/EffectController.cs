@@ -50,9 +50,9 @@ public class EffectController : MonoBehaviour
 	IEnumerator FlyBoxEffect(List<Vector3> boxPositions) 
 	{
 		Vector3 flyPos;
-		// Any mode other than the default sends boxes to the timer display. The default mode sends
-		// them to the score display.
-		if(currentMode != default(Mode))
+		// Any mode other than Rush sends boxes to the timer display. Rush sends them to the score
+		// display.
+		if(currentMode != Mode.Rush)
 			flyPos = transform.InverseTransformPoint(timeLabel.position);
 		else
 			flyPos = transform.InverseTransformPoint(scoreLabel.position);
@@ -81,7 +81,7 @@ public class EffectController : MonoBehaviour
 	IEnumerator FlyBoxEffect(Vector3 boxPosition, Vector3 targetPosition) 
 	{
 		Vector3 flyPos;
-		if(currentMode != default(Mode))
+		if(currentMode != Mode.Rush)
 			flyPos = transform.InverseTransformPoint(timeLabel.position);
 		else
 			flyPos = transform.InverseTransformPoint(scoreLabel.position);

@@ -613,8 +613,7 @@ public class InGameTutorialController : MonoBehaviour {
 		if (Input.GetMouseButtonUp (0) && isMouseButtonDown && validInput) {
 			Debug.Log ("checkfinish");
 			isMouseButtonDown = false;
-			Mode temp = currentMode;
-			switch (temp) {
+			switch (currentMode) {
 			case Mode.Rush:
 				if (attempt_sequence.Count != 0) {
 					//Failed Summary

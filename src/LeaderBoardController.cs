@@ -109,13 +109,6 @@ public class LeaderBoardController : MonoBehaviour
 
     string StandardizeRecord(int id, int record)
     {
-        int count = 0;
-        int temp = record;
-        while (temp > 0)
-        {
-            temp /= 10;
-            count++;
-        }
         string result = id + " ............................ ";
         result += record.ToString("000000");
         return result;
